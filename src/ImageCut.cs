@@ -1,0 +1,38 @@
+using System.Drawing;
+
+namespace MileTor.ImageCollection.AForgeCamera
+{
+    /// <summary>
+    /// 图像裁剪：取位图中 (X, Y, Width, Height) 区域，限于位图之内
+    /// </summary>
+    public class ImageCut
+    {
+        public int X, Y, Width, Height;
+
+        public ImageCut(int x, int y, int width, int height)
+        {
+            X = x;
+            Y = y;
+            Width = width;
+            Height = height;
+        }
+
+        /// <summary>
+        /// 返回裁剪后的新位图；区域与位图不相交时返回 null
+        /// </summary>
+        public Bitmap KiCut(Bitmap b)
+        {
+            if (b == null)
+                return null;
+            var rect = Rectangle.Intersect(new Rectangle(X, Y, Width, Height), new Rectangle(0, 0, b.Width, b.Height));
+            if (rect.Width <= 0 || rect.Height <= 0)
+                return null;
+            var cut = new Bitmap(rect.Width, rect.Height);
+            using (var g = Graphics.FromImage(cut))
+            {
+                g.DrawImage(b, new Rectangle(0, 0, rect.Width, rect.Height), rect, GraphicsUnit.Pixel);
+            }
+            return cut;
+        }
+    }
+}
