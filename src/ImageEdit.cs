@@ -688,6 +688,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                 btnCut.BackColor = Color.Transparent;
                 btnCut.ForeColor = Color.Black;
                 RemoveCutHandle();
+                clipMode = false;
             }
             if (textMode)
             {
@@ -861,10 +862,11 @@ namespace MileTor.ImageCollection.AForgeCamera
         {
             if (leftFlag)
             {
-                // Control.MousePosition is in screen coordinates.
+                // Control.MousePosition is in screen coordinates, and pDialog.Location is in its
+                // parent's client coordinates.
                 Point mouseSet = Control.MousePosition;//,即是当前鼠标，当前窗口的位置
                 mouseSet.Offset(mouseOff.X, mouseOff.Y);  //设置移动后的位置  
-                pDialog.Location = mouseSet;
+                pDialog.Location = pDialog.Parent.PointToClient(mouseSet);
             }
         }
 
@@ -1638,6 +1640,10 @@ namespace MileTor.ImageCollection.AForgeCamera
             try
             {
                 ImageModifyBefore();
+                Mat img = new Mat(filePath, ImreadModes.Grayscale);
+                Mat dst = new Mat();
+                Cv2.Canny(img, dst, 30, 90, 3);
+                dst.SaveImage(filePath);
                 ImageModifyAfter();
             }
             catch (Exception exp)

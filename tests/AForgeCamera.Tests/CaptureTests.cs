@@ -136,5 +136,59 @@ namespace AForgeCamera.Tests
                 Assert.Equal(new Size(640, 480), file.Size);
             Assert.Equal(new Size(640, 480), Decoded(res).Size);
         }
+
+        /// <summary>
+        /// Captures with mode 2 and, in the dialog that opens, presses the given items. Gives the
+        /// answer, the photo file while the dialog was open and after, and the source preview's size.
+        /// </summary>
+        async Task<(DialogResponse answer, byte[] before, Bitmap after, Size source)> CaptureAndEdit(bool whole, params string[] items)
+        {
+            var task = whole ? camera.GetImage2(Request(dir, 2)) : camera.GetImage(Request(dir, 2));
+            var form = Ui.WaitForForm("FrmImage");
+            var path = ImageHelper.GetLoaclPath(dir, "chest") + "\\BC7_0001.jpg";
+            byte[] before = null;
+            var source = Size.Empty;
+            form.Invoke((Action)(() =>
+            {
+                before = File.Exists(path) ? File.ReadAllBytes(path) : null;
+                var editor = Ui.Editor(form);
+                source = Ui.Source(editor).Size;
+                foreach (var item in items)
+                    Ui.Click(editor, item);
+            }));
+            var answer = await task;
+            Assert.Equal(path, FilePath(answer));
+            var after = new Bitmap(new MemoryStream(File.ReadAllBytes(path)));
+            if (before != null)
+                Assert.Equal(before.SequenceEqual(File.ReadAllBytes(path)), items.Last() == "btnClose");
+            File.Delete(path);
+            return (answer, before, after, source);
+        }
+
+        [Fact]
+        public async Task CaptureInMode2SavesTheEditedPhotoOrKeepsIt()
+        {
+            var saved = await CaptureAndEdit(false, "btnToSmall", "btnSave");
+            Assert.Equal(new Size(100, 60), saved.source);
+            Assert.Equal(new Size(50, 30), saved.after.Size);
+            Assert.Equal(new Size(50, 30), Decoded(saved.answer).Size);
+
+            var closed = await CaptureAndEdit(false, "btnClose");
+            Assert.NotNull(closed.before);
+            Assert.Equal(new Size(100, 60), Decoded(closed.answer).Size);
+        }
+
+        [Fact]
+        public async Task Capture2InMode2SavesTheEditedFrameOrTheFrameAsTaken()
+        {
+            var saved = await CaptureAndEdit(true, "btnToSmall", "btnSave");
+            Assert.Null(saved.before);
+            Assert.Equal(new Size(saved.source.Width / 2, saved.source.Height / 2), saved.after.Size);
+            Assert.Equal(saved.after.Size, Decoded(saved.answer).Size);
+
+            var closed = await CaptureAndEdit(true, "btnToSmall", "btnClose");
+            Assert.Equal(new Size(640, 480), closed.after.Size);
+            Assert.Equal(new Size(640, 480), Decoded(closed.answer).Size);
+        }
     }
 }

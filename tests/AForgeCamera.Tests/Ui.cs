@@ -74,23 +74,37 @@ namespace AForgeCamera.Tests
                     g.FillEllipse(Brushes.Yellow, 40, 40, 120, 90);
                     g.FillRectangle(Brushes.Black, 200, 60, 60, 150);
                     g.FillRectangle(Brushes.White, 60, 180, 100, 40);
+                    var random = new Random(7);
+                    for (int i = 0; i < 4000; i++)
+                        using (var dot = new SolidBrush(Color.FromArgb(random.Next(256), random.Next(256), random.Next(256))))
+                            g.FillRectangle(dot, random.Next(width), random.Next(height), 2, 2);
                 }
                 bitmap.Save(path, ImageFormat.Jpeg);
             }
             return new MemoryStream(File.ReadAllBytes(path));
         }
 
-        public static bool Same(Bitmap a, Bitmap b, int tolerance = 0)
+        /// <summary>The mean difference of the two images' channels, b read mirrored where asked.</summary>
+        public static double Mean(Bitmap a, Bitmap b, bool flipX = false, bool flipY = false)
         {
-            if (a.Size != b.Size) return false;
+            Assert.Equal(a.Size, b.Size);
+            double sum = 0;
+            int n = 0;
             for (int y = 0; y < a.Height; y += 3)
-                for (int x = 0; x < a.Width; x += 3)
+                for (int x = 0; x < a.Width; x += 3, n += 3)
                 {
-                    Color p = a.GetPixel(x, y), q = b.GetPixel(x, y);
-                    if (Math.Abs(p.R - q.R) > tolerance || Math.Abs(p.G - q.G) > tolerance || Math.Abs(p.B - q.B) > tolerance)
-                        return false;
+                    Color p = a.GetPixel(x, y), q = b.GetPixel(flipX ? b.Width - 1 - x : x, flipY ? b.Height - 1 - y : y);
+                    sum += Math.Abs(p.R - q.R) + Math.Abs(p.G - q.G) + Math.Abs(p.B - q.B);
                 }
-            return true;
+            return sum / n;
+        }
+
+        /// <summary>The source as every command writes it before its work (a JPEG): a command that did nothing shows just this.</summary>
+        public static Bitmap Unchanged(Bitmap source)
+        {
+            var ms = new MemoryStream();
+            source.Save(ms, ImageFormat.Jpeg);
+            return new Bitmap(ms);
         }
 
         public static string TempDir()
