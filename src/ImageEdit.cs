@@ -591,9 +591,9 @@ namespace MileTor.ImageCollection.AForgeCamera
                     {
                         if (((Form)Parent.Parent.Parent).Name.Equals("FrmImageList"))
                         {
-                            // Saving is disabled until the upload and local write finish. If
-                            // either throws, the catch only shows the message, so the button stays
-                            // disabled and the deleted local file is not rewritten.
+                            // Saving is disabled until the local write and upload finish. The
+                            // local file is rewritten before the upload, and the catch enables
+                            // saving again, so a failed upload loses nothing.
                             btnSave.Enabled = false;
                             if (File.Exists(selectImage.Image.localPathName))
                             {
@@ -623,17 +623,16 @@ namespace MileTor.ImageCollection.AForgeCamera
                             int iPos = selectImage.Image.localPathName.LastIndexOf("\\");
                             string localFilename = selectImage.Image.localPathName.Substring(iPos + 1);
 
-                            // The JPEG bytes are uploaded before the local file is written. The
-                            // local write happens only after the awaited upload returns.
+                            // The local file is written before the JPEG bytes are uploaded.
+                            img.Save(selectImage.Image.localPathName, ImageFormat.Jpeg);
                             using (MemoryStream stream = new MemoryStream())//图片变为字节数组
                             {
                                 img.Save(stream, ImageFormat.Jpeg);
+                                img.Dispose();
                                 await apiService.UploadImage(stream, selectImage);
                             }
                             #endregion
 
-                            img.Save(selectImage.Image.localPathName, ImageFormat.Jpeg);
-                            img.Dispose();
                             btnSave.Enabled = true;
 
                         }
@@ -648,6 +647,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                 }
             
             catch (Exception exp) {
+                btnSave.Enabled = true;
                 MessageBox.Show(exp.ToString());
             }
         }

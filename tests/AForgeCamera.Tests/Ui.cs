@@ -28,6 +28,13 @@ namespace AForgeCamera.Tests
         /// <summary>Clicks a toolbar button or menu item; a message box (the editor's error path) fails the test.</summary>
         public static void Click(ImageEdit editor, string item)
         {
+            var shown = Press(editor, item);
+            Assert.True(shown == null, item + " showed a message: " + shown);
+        }
+
+        /// <summary>Clicks the item, pumps messages until done (when given) and answers the message box it showed, if any.</summary>
+        public static string Press(ImageEdit editor, string item, Func<bool> done = null)
+        {
             string shown = null;
             using (var watch = new System.Windows.Forms.Timer { Interval = 100 })
             {
@@ -41,9 +48,14 @@ namespace AForgeCamera.Tests
                 };
                 watch.Start();
                 Get<ToolStripItem>(editor, item).PerformClick();
+                for (int i = 0; i < 400 && done != null && !done(); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(25);
+                }
                 Application.DoEvents();
             }
-            Assert.True(shown == null, item + " showed a message: " + shown);
+            return shown;
         }
 
         public static void Mouse(Control control, string name, int x, int y, MouseButtons button = MouseButtons.Left)
