@@ -21,6 +21,7 @@ namespace MileTor.ImageCollection.AForgeCamera
             Name = "FrmImageList";
             Text = "图像列表";
             StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new System.Drawing.Size(imageEdit.Width + 200, imageEdit.Height);
             splitContainer.Dock = DockStyle.Fill;
             listImages.Dock = DockStyle.Fill;
             imageEdit.Dock = DockStyle.Fill;
@@ -30,7 +31,6 @@ namespace MileTor.ImageCollection.AForgeCamera
             splitContainer.Panel1.Controls.Add(listImages);
             splitContainer.Panel2.Controls.Add(imageEdit);
             Controls.Add(splitContainer);
-            ClientSize = new System.Drawing.Size(imageEdit.Width + 200, imageEdit.Height);
             splitContainer.SplitterDistance = 180;
         }
 

@@ -32,30 +32,57 @@ namespace AForgeCamera.Tests
             Assert.True(shown == null, item + " showed a message: " + shown);
         }
 
-        /// <summary>Clicks the item, pumps messages until done (when given) and answers the message box it showed, if any.</summary>
+        /// <summary>
+        /// Clicks the item, pumps messages until done (when given) and answers the message box it
+        /// showed, if any. Awaits in the handler continue on this thread, as on a UI thread.
+        /// </summary>
         public static string Press(ImageEdit editor, string item, Func<bool> done = null)
         {
             string shown = null;
-            using (var watch = new System.Windows.Forms.Timer { Interval = 100 })
+            var previous = SynchronizationContext.Current;
+            var ui = new UiContext();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            try
             {
-                watch.Tick += (s, e) =>
+                using (var watch = new System.Windows.Forms.Timer { Interval = 100 })
                 {
-                    foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    watch.Tick += (s, e) =>
                     {
-                        shown = string.Join(" ", box.GetType().GetFields(Any).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
-                        box.Close();
+                        foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        {
+                            shown = string.Join(" ", box.GetType().GetFields(Any).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+                            box.Close();
+                        }
+                    };
+                    watch.Start();
+                    Get<ToolStripItem>(editor, item).PerformClick();
+                    for (int i = 0; i < 400 && done != null && !done(); i++)
+                    {
+                        Application.DoEvents();
+                        ui.RunPosted();
+                        Thread.Sleep(25);
                     }
-                };
-                watch.Start();
-                Get<ToolStripItem>(editor, item).PerformClick();
-                for (int i = 0; i < 400 && done != null && !done(); i++)
-                {
                     Application.DoEvents();
-                    Thread.Sleep(25);
                 }
-                Application.DoEvents();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
             }
             return shown;
+        }
+
+        class UiContext : SynchronizationContext
+        {
+            readonly System.Collections.Concurrent.ConcurrentQueue<Action> posted = new System.Collections.Concurrent.ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) => posted.Enqueue(() => d(state));
+
+            public void RunPosted()
+            {
+                while (posted.TryDequeue(out var action))
+                    action();
+            }
         }
 
         public static void Mouse(Control control, string name, int x, int y, MouseButtons button = MouseButtons.Left)
