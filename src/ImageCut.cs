@@ -3,18 +3,18 @@ using System.Drawing;
 namespace MileTor.ImageCollection.AForgeCamera
 {
     /// <summary>
-    /// 图像裁剪：取位图中 (X, Y, Width, Height) 区域，限于位图之内
+    /// 图像裁剪：取位图中 (x, y, width, height) 区域，限于位图之内
     /// </summary>
     public class ImageCut
     {
-        public int X, Y, Width, Height;
+        private readonly int x, y, width, height;
 
         public ImageCut(int x, int y, int width, int height)
         {
-            X = x;
-            Y = y;
-            Width = width;
-            Height = height;
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
         }
 
         /// <summary>
@@ -22,9 +22,7 @@ namespace MileTor.ImageCollection.AForgeCamera
         /// </summary>
         public Bitmap KiCut(Bitmap b)
         {
-            if (b == null)
-                return null;
-            var rect = Rectangle.Intersect(new Rectangle(X, Y, Width, Height), new Rectangle(0, 0, b.Width, b.Height));
+            var rect = Rectangle.Intersect(new Rectangle(x, y, width, height), new Rectangle(0, 0, b.Width, b.Height));
             if (rect.Width <= 0 || rect.Height <= 0)
                 return null;
             var cut = new Bitmap(rect.Width, rect.Height);
