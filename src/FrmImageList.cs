@@ -34,6 +34,14 @@ namespace MileTor.ImageCollection.AForgeCamera
             splitContainer.SplitterDistance = 180;
         }
 
+        /// <summary>打开时选中并载入第一张图像，列表按钮从一开始就有图像可用</summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            if (images.Count > 0)
+                listImages.SelectedIndex = 0;
+        }
+
         private void listImages_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             if (listImages.SelectedIndex < 0)

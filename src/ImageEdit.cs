@@ -415,8 +415,10 @@ namespace MileTor.ImageCollection.AForgeCamera
             {
                 return;               
             }
-            // This needs pictureBoxShow.Image to be set, which happens only after a crop or a
-            // transform.
+            // Before any crop or transform the result pane is empty, so the text is drawn into a
+            // copy of the source preview, as btnSave_Click falls back to.
+            if (pictureBoxShow.Image == null)
+                pictureBoxShow.Image = (Bitmap)pictBoxSour.Image.Clone();
             Graphics g = Graphics.FromImage(pictureBoxShow.Image);
             SolidBrush drawBrush = new SolidBrush(this.currentInputPanel.TransTextBox.ForeColor);
             Font f = new Font(this.currentInputPanel.TransTextBox.Font.FontFamily, this.currentInputPanel.TransTextBox.Font.Size);

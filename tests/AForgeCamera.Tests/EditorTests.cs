@@ -103,6 +103,23 @@ namespace AForgeCamera.Tests
             }
         }
 
+        [Fact]
+        public void TextOnAFreshPhotoIsDrawnIntoACopyOfTheSourceAndSaved()
+        {
+            var resultBox = Get<PictureBox>("pictureBoxShow");
+            var source = new Bitmap(Source);
+            Ui.Click(editor, "btnText");
+            Ui.Drag(resultBox, new Point(20, 20), new Point(180, 70));
+            resultBox.Controls.OfType<ExtendedTextPanel>().Single().TransTextBox.Text = "WWW";
+
+            Ui.Click(editor, "btnText");
+            Ui.Click(editor, "btnSave");
+
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.True(Ui.Mean(Crop(source, 20, 50), Crop(ImageData.Image, 20, 50)) > 0.5, "no text was drawn");
+            Assert.Equal(0, Ui.Mean(Crop(source, 80, 60), Crop(ImageData.Image, 80, 60)));
+        }
+
         static Bitmap Crop(Bitmap b, int top, int height) => b.Clone(new Rectangle(0, top, b.Width, height), b.PixelFormat);
 
         [Fact]

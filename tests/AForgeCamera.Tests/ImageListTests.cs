@@ -97,9 +97,9 @@ namespace AForgeCamera.Tests
         }
 
         [Fact]
-        public void ListHidesAndShowsTheListAndCloseCancels()
+        public void OpensOnTheFirstImageListHidesAndShowsTheListAndCloseCancels()
         {
-            split.Panel1.Controls.OfType<ListBox>().Single().SelectedIndex = 0;
+            Assert.Equal(160, Ui.Source(editor).Width);
             Assert.True(Ui.Get<ToolStripItem>(editor, "btnList").Visible);
             Ui.Click(editor, "btnList");
             Assert.True(split.Panel1Collapsed);
