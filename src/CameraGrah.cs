@@ -183,6 +183,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                     System.Drawing.Bitmap img = videoSourcePlayer1.GetCurrentVideoFrame();
                     videoSourcePlayer1.SignalToStop();
                     videoSourcePlayer1.WaitForStop();
+                    videoSourcePlayer1.Dispose();
 
 
                     var imageCodecInfo = ImageHelper.GetEncoder(ImageFormat.Jpeg);
@@ -225,10 +226,12 @@ namespace MileTor.ImageCollection.AForgeCamera
                                 var extractionGuide = new Bitmap(bitmap);
                                 var graph = Graphics.FromImage(extractionGuide);
                                 graph.DrawImage(bitmap, 0, 0, bitmap.Width, bitmap.Height);
+                                graph.Dispose();
                                 bitmap.Dispose();
                                 extractionGuide.Save(filePath, imageCodecInfo, myEncoderParameters);
                                 extractionGuide.Dispose();
                             }
+                            frmImage.Dispose();
                         }
                     }
                     
@@ -348,6 +351,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                     System.Drawing.Bitmap img = videoSourcePlayer1.GetCurrentVideoFrame();
                     videoSourcePlayer1.SignalToStop();
                     videoSourcePlayer1.WaitForStop();
+                    videoSourcePlayer1.Dispose();
 
 
                     var imageCodecInfo = ImageHelper.GetEncoder(ImageFormat.Jpeg);
@@ -372,6 +376,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                         using (var ms = new MemoryStream())
                         {
                             img.Save(ms, imageCodecInfo, myEncoderParameters);
+                            img.Dispose();
                             var frmImage = new FrmImageEdit(ms, filePath);
                             frmImage.ShowDialog();
                             if (frmImage.DialogResult == DialogResult.OK)
@@ -382,6 +387,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                             {
                                 quarterNumber   = (Bitmap)ImageHelper.GetImage(ms);
                             }
+                            frmImage.Dispose();
                             quarterNumber.Save(filePath, imageCodecInfo, myEncoderParameters);
                         }
                         quarterNumber.Dispose();

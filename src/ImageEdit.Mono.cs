@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -27,22 +26,6 @@ namespace MileTor.ImageCollection.AForgeCamera
             var library = Path.Combine(Path.GetDirectoryName(typeof(ImageEdit).Assembly.Location), "libOpenCvSharpExtern.so");
             if (File.Exists(library))
                 dlopen(library, RTLD_NOW | RTLD_DEEPBIND);
-        }
-
-        /// <summary>
-        /// libgdiplus draws a 24-bit image, which every JPEG result is, as nothing and blanks the
-        /// result pane; on Mono the pane is given a 32-bit copy of such an image instead.
-        /// </summary>
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            if (Environment.OSVersion.Platform != PlatformID.Unix)
-                return;
-            pictureBoxShow.Invalidated += (sender, args) =>
-            {
-                if (pictureBoxShow.Image != null && pictureBoxShow.Image.PixelFormat == PixelFormat.Format24bppRgb)
-                    pictureBoxShow.Image = new Bitmap(pictureBoxShow.Image);
-            };
         }
     }
 }

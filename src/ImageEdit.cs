@@ -81,7 +81,12 @@ namespace MileTor.ImageCollection.AForgeCamera
 
             }
             Bi = new System.Drawing.Bitmap(mstr);
-            filePath = _filePath;
+            // The result pane may still show the old Bi or a result of the previous image, which
+            // a save would write over the new one, so a new image starts with an empty pane.
+            pictureBoxShow.Image = null;
+            // Transforms overwrite filePath, so it names a scratch file in the temp folder and
+            // the photo itself is written only by a save.
+            filePath = Path.Combine(Path.GetTempPath(), Path.GetFileName(_filePath));
 
             widthbox = pictBoxSour.Width;
             heightbox = pictBoxSour.Height;
@@ -277,6 +282,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                 // the outline is correct in any drag direction.
                 rect = new Rectangle(p3, new Size(Math.Abs(p2.X - p1.X), Math.Abs(p2.Y - p1.Y)));//截取颜色区域
                 e.Graphics.DrawRectangle(p, rect);// 画矩形
+                p.Dispose();
             }
 
         }
@@ -424,6 +430,9 @@ namespace MileTor.ImageCollection.AForgeCamera
             Font f = new Font(this.currentInputPanel.TransTextBox.Font.FontFamily, this.currentInputPanel.TransTextBox.Font.Size);
 
             g.DrawString(this.currentInputPanel.TransTextBox.Text, f, drawBrush, new PointF(this.currentInputPanel.Location.X, this.currentInputPanel.Location.Y));
+            g.Dispose();
+            drawBrush.Dispose();
+            f.Dispose();
 
             pictureBoxShow.Controls.Remove(currentInputPanel);
         }
@@ -619,6 +628,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                             Bitmap img = new Bitmap(oldImg);
                             Graphics draw = Graphics.FromImage(img);
                             draw.DrawImage(oldImg, 0, 0, oldImg.Width, oldImg.Height);
+                            draw.Dispose();
                             oldImg.Dispose();
                             
                             #region 保存在数据库中
@@ -713,7 +723,7 @@ namespace MileTor.ImageCollection.AForgeCamera
         /// <summary>
         /// Every transform starts from pictBoxSour's image, not from the previous result, so
         /// effects do not stack. The clone is redrawn into a new Bitmap and written as JPEG to
-        /// filePath, overwriting that file.
+        /// the scratch file filePath, overwriting that file.
         /// </summary>
         private void ImageModifyBefore()
         {
@@ -722,6 +732,7 @@ namespace MileTor.ImageCollection.AForgeCamera
             Bitmap destimg = new Bitmap(img);
             Graphics draw = Graphics.FromImage(destimg);
             draw.DrawImage(img, 0, 0, img.Width, img.Height);
+            draw.Dispose();
             img.Dispose();
             destimg.Save(filePath, ImageFormat.Jpeg);
             destimg.Dispose();
@@ -742,9 +753,13 @@ namespace MileTor.ImageCollection.AForgeCamera
                 using (MemoryStream stream = new MemoryStream(bytes))//字节数组变为图片
                 {
                     // The previous Bi, which may still be shown in pictureBoxShow, is disposed
-                    // before being replaced. Bi then becomes the displayed result.
+                    // before being replaced. Bi then becomes the displayed result, a copy that
+                    // does not need the stream, which is closed right after.
                     Bi.Dispose();
-                    Bi = new System.Drawing.Bitmap(stream);
+                    using (Bitmap read = new System.Drawing.Bitmap(stream))
+                    {
+                        Bi = new System.Drawing.Bitmap(read);
+                    }
 
                     pictureBoxShow.Image = Bi;
                 }
@@ -937,8 +952,8 @@ namespace MileTor.ImageCollection.AForgeCamera
                             // Brightening grows with squared distance from the centre. At
                             // distance² = clearRadius, 255 is added and the pixel saturates to
                             // white. The same amount goes to all three channels, so hue is not
-                            // shifted.
-                            float G = (float)(distance / clearRadius) * 255;
+                            // shifted. A slider at 0 gives clearRadius 0, and nothing is added.
+                            float G = clearRadius == 0 ? 0 : (float)(distance / clearRadius) * 255;
                             r = (int)(r + G);
                             g = (int)(g + G);
                             b = (int)(b + G);
@@ -1225,7 +1240,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                 ImageModifyBefore();
                 Mat img = new Mat(filePath, ImreadModes.Color);
                 Mat dstImg = new Mat();
-                Cv2.Erode(img, dstImg, new Mat());
+                Cv2.Dilate(img, dstImg, new Mat());
                 dstImg.SaveImage(filePath);
                 ImageModifyAfter();
             }
@@ -1242,7 +1257,7 @@ namespace MileTor.ImageCollection.AForgeCamera
                 ImageModifyBefore();
                 Mat img = new Mat(filePath, ImreadModes.Color);
                 Mat dstImg = new Mat();
-                Cv2.Dilate(img, dstImg, new Mat());
+                Cv2.Erode(img, dstImg, new Mat());
                 dstImg.SaveImage(filePath);
                 ImageModifyAfter();
             }

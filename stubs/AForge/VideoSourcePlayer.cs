@@ -26,6 +26,16 @@ namespace AForge.Controls
         public void SignalToStop() => videoSource?.SignalToStop();
         public void WaitForStop() => videoSource?.WaitForStop();
 
+        public void Dispose()
+        {
+            VideoSource = null;
+            lock (sync)
+            {
+                current?.Dispose();
+                current = null;
+            }
+        }
+
         public Bitmap GetCurrentVideoFrame()
         {
             lock (sync)

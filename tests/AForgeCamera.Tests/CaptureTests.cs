@@ -173,7 +173,7 @@ namespace AForgeCamera.Tests
             Assert.Equal(new Size(50, 30), saved.after.Size);
             Assert.Equal(new Size(50, 30), Decoded(saved.answer).Size);
 
-            var closed = await CaptureAndEdit(false, "btnClose");
+            var closed = await CaptureAndEdit(false, "btnToSmall", "btnClose");
             Assert.NotNull(closed.before);
             Assert.Equal(new Size(100, 60), Decoded(closed.answer).Size);
         }

@@ -143,20 +143,23 @@ namespace AForgeCamera.Tests
         {
             var panel = Get<Panel>("pDialog");
             var slider = Get<TrackBar>("trackBar1");
-            var results = new Dictionary<string, Bitmap>();
-            foreach (var item in new[] { "tsmiHue", "tsmiBrightness", "tsmiSaturation", "tsmiEmergence", "tsmiSobelThresholding", "tsmiFixThresholding" })
+            Bitmap Slide(string item, int tenths)
             {
                 Ui.Click(editor, item);
                 Assert.True(panel.Visible);
-                slider.Value = slider.Maximum / 2;
+                slider.Value = slider.Maximum * tenths / 10;
                 typeof(TrackBar).GetMethod("OnScroll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(slider, new object[] { EventArgs.Empty });
-                results[item] = new Bitmap(Result);
                 typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(Get<PictureBox>("picClose"), new object[] { EventArgs.Empty });
                 Assert.False(panel.Visible);
+                return new Bitmap(Result);
             }
+            var results = new[] { "tsmiHue", "tsmiBrightness", "tsmiSaturation", "tsmiEmergence", "tsmiSobelThresholding", "tsmiFixThresholding" }
+                .ToDictionary(item => item, item => Slide(item, 5));
             AssertEachDiffers(results);
+            // 羽化 at 0 brightens nothing: only the JPEG writes tell the result from the source.
+            Assert.InRange(Ui.Mean(Ui.Unchanged(Source), Slide("tsmiEmergence", 0)), 0, 10);
 
             Ui.Click(editor, "tsmiHue");
             var title = Get<Panel>("pDialogTitle");

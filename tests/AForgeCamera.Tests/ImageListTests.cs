@@ -97,6 +97,19 @@ namespace AForgeCamera.Tests
         }
 
         [Fact]
+        public void AnUnsavedEditNeitherRewritesItsImageNorFollowsToTheNext()
+        {
+            Ui.Click(editor, "btnToBig");
+            split.Panel1.Controls.OfType<ListBox>().Single().SelectedIndex = 1;
+            Assert.Null(Ui.Result(editor));
+
+            var save = Ui.Get<ToolStripItem>(editor, "btnSave");
+            Assert.Null(Ui.Press(editor, "btnSave", () => save.Enabled));
+            Assert.Equal(120, Read(Path.Combine(dir, "second.jpg")).Width);
+            Assert.Equal(160, Read(Path.Combine(dir, "first.jpg")).Width);
+        }
+
+        [Fact]
         public void OpensOnTheFirstImageListHidesAndShowsTheListAndCloseCancels()
         {
             Assert.Equal(160, Ui.Source(editor).Width);
